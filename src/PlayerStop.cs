@@ -1,0 +1,45 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+using UnityEngine;
+
+[Serializable]
+public class PlayerStop : MonoBehaviour
+{
+	public Texture2D damegTex;
+
+	public void Update()
+	{
+		// Freezes the player by removing its rigidbody once the level is lost, the timer passes
+		// three minutes or the level is won.
+		if (WallHitReloadLevel.enaReloadBox || TimerMinets.minutes > 3 || WinToNextLevel.enaWinTimeStop)
+		{
+			UnityEngine.Object.Destroy(((Component)this).gameObject.rigidbody);
+		}
+		if (HitDamagThing.enaHitDamagThing)
+		{
+			((Component)((Component)this).transform).renderer.material.mainTexture = damegTex;
+			foreach (Transform item in ((Component)this).transform)
+			{
+				UnityEngine.Object.Destroy(((Component)item).gameObject);
+			}
+			// Runs every frame while the damage flag holds, so the delayed removal is started
+			// again each frame.
+			StartCoroutine_Auto(wite());
+		}	
+	}
+
+	public virtual IEnumerator wite()
+	{
+		// Keeps physics running for half a second after damage before the rigidbody is removed.
+		yield return (object)new WaitForSeconds(0.5f);
+		UnityEngine.Object.Destroy(((Component)this).gameObject.rigidbody);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,28 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+using UnityEngine;
+
+[Serializable]
+public class SettingFitToScreen : MonoBehaviour
+{
+	public Camera cam;
+
+	public  void Awake()
+	{
+		// Positioning and scaling are repeated in Start, after other objects have run their Awake.
+		MovementAndScale.OnAwakeMove(cam, ((Component)this).transform, 0.5f, 0);
+		MovementAndScale.OnAwakeScale(cam, ((Component)this).transform, 3, 0.45f);
+	}
+
+	public virtual void Start()
+	{
+		MovementAndScale.OnAwakeMove(cam, ((Component)this).transform, 0.5f, 0);
+		MovementAndScale.OnAwakeScale(cam, ((Component)this).transform, 3, 0.45f);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

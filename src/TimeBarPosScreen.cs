@@ -1,0 +1,52 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+using UnityEngine;
+
+[Serializable]
+public class TimeBarPosScreen : MonoBehaviour
+{
+	private Vector2 mousePos;
+
+	private Vector3 worldPos;
+
+	public  void Awake()
+	{
+		// Screen width and height give the top-right corner of the screen, which is moved into
+		// world space.
+		mousePos = new Vector2(Screen.width, Screen.height);
+		// With no z given, the point is taken at the camera's own depth; for an orthographic
+		// camera that gives the corner in x and y.
+		worldPos = Camera.main.ScreenToWorldPoint(mousePos);
+		float x = worldPos.x;
+		// The world value is written to localPosition, so this only lines up when the object has
+		// no parent or an untransformed one.
+		Vector3 localPosition = ((Component)this).transform.localPosition;
+		float num = (localPosition.x = x);
+		Vector3 vector = (((Component)this).transform.localPosition = localPosition);
+		float y = worldPos.y;
+		localPosition = ((Component)this).transform.localPosition;
+		float num2 = (localPosition.y = y);
+		Vector3 vector2 = (((Component)this).transform.localPosition = localPosition);
+	}
+
+	public virtual void Start()
+	{
+		// Repeats the Awake placement so the object is set again once the scene has started.
+		mousePos = new Vector2(Screen.width, Screen.height);
+		worldPos = Camera.main.ScreenToWorldPoint(mousePos);
+		float x = worldPos.x;
+		Vector3 localPosition = ((Component)this).transform.localPosition;
+		float num = (localPosition.x = x);
+		Vector3 vector = (((Component)this).transform.localPosition = localPosition);
+		float y = worldPos.y;
+		localPosition = ((Component)this).transform.localPosition;
+		float num2 = (localPosition.y = y);
+		Vector3 vector2 = (((Component)this).transform.localPosition = localPosition);
+	}
+
+	public virtual void Main()
+	{
+	}
+}
