@@ -203,7 +203,7 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 				{
 					hit.transform.renderer.material.mainTexture = buttonTexchange[1];
 				}
-				if (hit.collider.name == "BackTomenu")
+				if (hit.collider.name == "BackToMaun")
 				{
 					hit.transform.renderer.material.mainTexture = buttonTexchange[3];
 				}
@@ -234,8 +234,6 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 					yield return new UnityEngine.WaitForSeconds((float)1);
 					UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
 				}
-				// The hover check above tests "BackTomenu" but this release tests "BackToMaun", so
-				// a button lights up only under the name it holds.
 				if (hit.collider.name == "BackToMaun")
 				{
 					StartCoroutine_Auto(falseIfBress());
@@ -277,7 +275,7 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 					{
 						hit.transform.renderer.material.mainTexture = buttonTexchange[1];
 					}
-					if (hit.collider.name == "BackTomenu")
+					if (hit.collider.name == "BackToMaun")
 					{
 						hit.transform.renderer.material.mainTexture = buttonTexchange[3];
 					}
@@ -296,7 +294,7 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 					{
 						hit.transform.renderer.material.mainTexture = buttonTexchange[1];
 					}
-					if (hit.collider.name == "BackTomenu")
+					if (hit.collider.name == "BackToMaun")
 					{
 						hit.transform.renderer.material.mainTexture = buttonTexchange[3];
 					}
@@ -338,7 +336,7 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 					{
 						StartCoroutine_Auto(falseIfBress());
 						yield return new UnityEngine.WaitForSeconds((float)1);
-						UnityEngine.Application.LoadLevel(3);
+						UnityEngine.Application.LoadLevel("StageLevel-" + WinToNextLevel.nexStage + "+" + WinToNextLevel.nexLevel);
 					}
 				}
 				if (theTouch.phase == UnityEngine.TouchPhase.Canceled)

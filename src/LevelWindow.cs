@@ -196,19 +196,14 @@ public class LevelWindow : MonoBehaviour {
                         objButton[0].renderer.material.mainTexture = buttonTexchange[0];
                         objButton[1].renderer.material.mainTexture = buttonTexchange[2];
 
-                        // The touch path checks level 1 of the current stage, not level 10 of the
-                        // previous one, so mouse and touch can decide unlock differently for the
-                        // same save.
-                        if (hit.collider.name == "Play") if (PlayerPrefs.GetInt("ScoreStage" + PlayerPrefs.GetInt("Stage") + "level" + 1) > 1 || PlayerPrefs.GetInt("Stage") == 1)  
+                        if (hit.collider.name == "Play") if (PlayerPrefs.GetInt("ScoreStage" + (PlayerPrefs.GetInt("Stage") - 1) + "level" + 10) > 1 || PlayerPrefs.GetInt("Stage") == 1)  
                             {
                                 enaFather = false;
                                 transform.audio.clip = soundClik;
                                 audio.Play();
                                 audio.loop = false;
                                 yield return new WaitForSeconds(1);
-                                // The scene name differs from the mouse path: stage 2, level 3
-                                // gives "Stage2level3" here and "StageLevel-2+3" there.
-                                Application.LoadLevel("Stage" +PlayerPrefs.GetInt("Stage")  + "level" + PlayerPrefs.GetInt("Level"));
+                                Application.LoadLevel("StageLevel-" + PlayerPrefs.GetInt("Stage") + "+" + PlayerPrefs.GetInt("Level"));
                             }
                             else
                             {
