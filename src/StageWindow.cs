@@ -216,9 +216,7 @@ public class StageWindow : MonoBehaviour
 					                    audio.Play();
 					                    audio.loop = false;
 					                    yield return new WaitForSeconds (1);
-										// Back from touch loads "menu", while Back from the mouse
-										// loads "MenuDifficulty".
-										Application.LoadLevel("menu");
+										Application.LoadLevel("MenuDifficulty");
 									}
 									
 									if (hit.collider.name == "UpStage") { 

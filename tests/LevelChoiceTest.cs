@@ -18,8 +18,7 @@ public class LevelChoiceTest
 				l.numn = System.Array.ConvertAll(new int[i < 10 ? 1 : 2], n => Scenes.Obj("digit", typeof(Renderer)));
 				foreach (GameObject digit in l.numn) digit.renderer.enabled = false;
 				l.level1 = l.level2 = i;
-				l.columnSize = l.totalFrames = 10;
-				l.rowSize = l.framesPerSecond = 1;
+				Scenes.Digits(l);
 				l.collider.enabled = false;
 				levels[i] = l;
 			}

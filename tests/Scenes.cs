@@ -12,6 +12,14 @@ static class Scenes
 	public static Camera cam;
 	static int slot;
 
+	/// <summary>A new run: the host reset, and the statics that a level's own scripts clear on Awake cleared.</summary>
+	public static void Fresh()
+	{
+		Host.Reset("Loading", "menu");
+		WinToNextLevel.enaWinTimeStop = WallHitReloadLevel.enaReloadBox = HitDamagThing.enaHitDamagThing = TimerMinets.enaButtonUp = false;
+		TimerMinets.minutes = TimerMinets.playTime = 0;
+	}
+
 	public static T Add<T>(GameObject g) where T : Component
 	{
 		return (T)g.AddComponent(typeof(T));
@@ -63,6 +71,45 @@ static class Scenes
 		Host.Frame();
 		Host.Touch(ScreenOf(t), TouchPhase.Ended);
 		Host.Frame();
+	}
+
+	/// <summary>A button clicked or tapped; a number past the buttons is the Escape key.</summary>
+	public static void Press(Transform[] buttons, int button, bool touch = false)
+	{
+		if (button >= buttons.Length) Key("escape");
+		else if (touch) Tap(buttons[button]);
+		else Click(buttons[button]);
+	}
+
+	/// <summary>The scene loads after its wait and not before.</summary>
+	public static void Loads(string scene, float wait = 1)
+	{
+		Host.Run(wait - 0.1f);
+		Assert.Empty(Host.Loaded);
+		Host.Run(0.2f);
+		Assert.Equal(scene, Application.loadedLevelName);
+	}
+
+	public static void ClickGui(string text)
+	{
+		Host.Frame();
+		Rect r = Host.Drawn.Find(c => c.text == text).rect;
+		Vector3 p = new Vector3(r.x + r.width / 2, Screen.height - r.y - r.height / 2, 0);
+		Host.MouseDown(p);
+		Host.Frame();
+		Host.MouseUp(p);
+		Host.Frame();
+	}
+
+	/// <summary>A digit sheet of ten columns in one row, so digit d sits at texture offset d / 10.</summary>
+	public static void Digits(object sprite)
+	{
+		foreach (string f in new[] { "columnSize", "rowSize", "totalFrames", "framesPerSecond" }) sprite.GetType().GetField(f).SetValue(sprite, f == "columnSize" || f == "totalFrames" ? 10 : 1);
+	}
+
+	public static int Digit(GameObject g)
+	{
+		return (int)Math.Round(g.renderer.material.mainTextureOffset.x * 10);
 	}
 
 	public static void Key(string name)

@@ -25,7 +25,7 @@ public class WinLevelTest
 			{
 				MonoBehaviour d = (MonoBehaviour)Scenes.Obj(digits.Name).AddComponent(digits);
 				Scenes.Fill(d, null);
-				foreach (string f in new[] { "columnSize", "rowSize", "totalFrames", "framesPerSecond" }) digits.GetField(f).SetValue(d, f == "columnSize" || f == "totalFrames" ? 10 : 1);
+				Scenes.Digits(d);
 			}
 		}, "PlayAgain", "BackToMaun", "Message", "ContinuedPlay", "NextLevel", "ScorePanel", "StageBanner");
 	}
@@ -43,7 +43,7 @@ public class WinLevelTest
 	[InlineData(true)]
 	public void WinSavesTheScoreCountsItUpAndNextLevelLoadsTheNextLevel(bool touch)
 	{
-		Host.Reset("Loading", "menu");
+		Scenes.Fresh();
 		Host.Scene("StageLevel-2+3", () => Level(touch));
 		Application.LoadLevel("StageLevel-2+3");
 		Host.Frame();
