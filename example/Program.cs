@@ -55,7 +55,7 @@ static class Program
 		Host.Frame();
 		Host.MouseUp(screen);
 		for (int frames = 0; frames < 600 && Host.Loaded.Count == 0 && !Host.Quitted; frames++) Host.Frame();
-		Console.WriteLine(Host.Quitted ? "Quit" : Host.Loaded.Count > 0 ? "Loaded " + Host.Loaded[0] : "Nothing happened");
+		Console.WriteLine(Host.Quitted ? "Quit called" : Host.Loaded.Count > 0 ? "Loaded " + Host.Loaded[0] : "Nothing happened");
 		return 0;
 	}
 }

@@ -131,6 +131,7 @@ namespace UnityEngine
 		public static void Quit()
 		{
 			Host.Quitted = true;
+			Console.WriteLine("Application.Quit");
 		}
 
 		public static void OpenURL(string url)
