@@ -227,8 +227,6 @@ public class LevelTest
 		Host.Build(() => bar = Scenes.Add<TimeBarPosScreen>(Scenes.Obj("bar")));
 		Host.Frame();
 		float right = 5f * Screen.width / Screen.height;
-		Assert.Equal(new Vector3(0, -5, 0).ToString(), fit.transform.position.ToString());
-		Assert.Equal(new Vector3(3 * right, 0.45f * 5, 1).ToString(), fit.transform.localScale.ToString());
-		Assert.Equal(new Vector3(right, 5, 0).ToString(), bar.transform.position.ToString());
+		Assert.Equal(new[] { 0, -5, 3 * right, 0.45f * 5, right, 5 }, new[] { fit.transform.position.x, fit.transform.position.y, fit.transform.localScale.x, fit.transform.localScale.y, bar.transform.position.x, bar.transform.position.y });
 	}
 }

@@ -81,8 +81,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public float distance;
-		public Vector3 point;
 
 		public Transform transform { get { return collider.transform; } }
 	}
@@ -139,8 +137,6 @@ namespace UnityEngine
 				{
 					best = near;
 					hitInfo.collider = c;
-					hitInfo.distance = near;
-					hitInfo.point = ray.origin + ray.direction * near;
 				}
 			}
 			return hitInfo.collider != null;
