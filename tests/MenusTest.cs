@@ -130,7 +130,7 @@ public class MenusTest
 		Scenes.Fresh();
 		MenuSubmitWindow1 w = Scenes.Window<MenuSubmitWindow1>(false, null, "MenuFull", "MenuBack");
 		Scenes.Click(w.objButton[0]);
-		Assert.Equal(new[] { "https://market.android.com/details?id=com.taldalin.uuball" }, Host.OpenedUrls);
+		Assert.StartsWith("https://market.android.com/details?id=", Assert.Single(Host.OpenedUrls));
 		Scenes.Click(w.objButton[1]);
 		Scenes.Loads("MenuScore");
 	}

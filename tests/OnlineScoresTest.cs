@@ -17,7 +17,7 @@ public class OnlineScoresTest
 			for (int i = 0; i < scores.Length; i++)
 			{
 				string name = "p" + i;
-				client.GetStringAsync("http://scores.example/uballScore/addScore.php?name=" + name + "&score=" + scores[i] + "&hash=" + Md5.Md5Sum(name + scores[i] + secret)).Wait();
+				client.GetStringAsync("http://scores.example/addScore.php?name=" + name + "&score=" + scores[i] + "&hash=" + Md5.Md5Sum(name + scores[i] + secret)).Wait();
 			}
 		}
 		return server;
@@ -117,7 +117,7 @@ public class OnlineScoresTest
 		Assert.Equal(new[] { "Top150" }, Host.Loaded);
 		using (HttpClient client = new HttpClient())
 		{
-			Assert.StartsWith("+Ann Lee Sm+1234+p0+10+", client.GetStringAsync("http://scores.example/uballScore/display.php").Result);
+			Assert.StartsWith("+Ann Lee Sm+1234+p0+10+", client.GetStringAsync("http://scores.example/display.php").Result);
 		}
 	}
 
