@@ -11,6 +11,7 @@ public class HitDamagThing : MonoBehaviour
 	public static bool  enaHitDamagThing  =  false;
 	public AudioClip  sound; 
 	public bool  enaLoop  =  true;
+	private int stays;
 
 	public void OnTriggerEnter (Collider other)
 	{
@@ -28,10 +29,12 @@ public class HitDamagThing : MonoBehaviour
 			GetComponent<AudioSource>().clip = sound;
 			if(!GetComponent<AudioSource>().isPlaying)GetComponent<AudioSource>().Play();
 			enaHitDamagThing = true;
-			// Looping sounds stop after one second, one-shots after their clip length; each stay
-			// frame can start another wait.
+			// Looping sounds stop one second after the last stay, one-shots a clip length after it;
+			// each stay's wait supersedes the ones before it.
+			int stay = ++stays;
 			if (enaLoop)yield return new WaitForSeconds(1);else
 			yield return new WaitForSeconds(sound.length);
+			if (stay != stays) yield break;
 			GetComponent<AudioSource>().loop = false;
 			GetComponent<AudioSource>().Stop();
 		}

@@ -31,7 +31,7 @@ public class LastLevelWindow : MonoBehaviour
 		{
 			// While the window is open the overlay fades out at 0.5 alpha per second; after a
 			// choice it darkens at 3 per second.
-			float  alf  =  blackBox.GetComponent<Renderer>().material.color.a - 0.5f * Time.deltaTime;
+			float  alf  =  Mathf.Clamp(blackBox.GetComponent<Renderer>().material.color.a - 0.5f * Time.deltaTime, 0, 1);
 			Color  newalf  =  blackBox.GetComponent<Renderer>().material.color;
 			newalf.a = alf;
 			blackBox.GetComponent<Renderer>().material.color = newalf;
@@ -45,9 +45,8 @@ public class LastLevelWindow : MonoBehaviour
 		}
 		// A new OnMuse coroutine starts every frame until a choice clears enaDisble.
 		if (enaDisble && ! enaTouch)StartCoroutine(OnMuse());
-		// && binds tighter than ||, so Escape works even after enaFather is false, while "e" needs
-		// it true.
-		if (Input.GetKey(KeyCode.Escape) || Input.GetKeyDown("e") && enaFather)StartCoroutine(Goto());
+		// Escape and "e" work only while enaFather is true, so once a choice is made they start nothing.
+		if ((Input.GetKey(KeyCode.Escape) || Input.GetKeyDown("e")) && enaFather)StartCoroutine(Goto());
 	}
 
 	public IEnumerator Goto ()

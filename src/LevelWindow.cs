@@ -59,7 +59,7 @@ public class LevelWindow : MonoBehaviour {
         if (enaFather)
         {
             //淡出
-            float a = blackBox.renderer.material.color.a - 0.5f * Time.deltaTime;
+            float a = Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f * Time.deltaTime, 0, 1);
            
             Color tempcolor = blackBox.renderer.material.color;
             tempcolor.a = a;
@@ -77,9 +77,8 @@ public class LevelWindow : MonoBehaviour {
        // A new coroutine starts every frame; it acts only on the frame a press, release or touch
        // phase is seen, so at most one input path runs per frame.
        if (!enaTouch)StartCoroutine(OnMuse());else StartCoroutine(OnTouch());
-        // && binds tighter than ||, so holding Escape calls Goto even after enaFather is false;
-        // only the "e" key is blocked once the fade-in has begun.
-        if (Input.GetKey(KeyCode.Escape)|| Input.GetKeyDown("e")&&enaFather)
+        // Escape and "e" are blocked once the fade-in has begun, so holding Escape calls Goto once.
+        if ((Input.GetKey(KeyCode.Escape)|| Input.GetKeyDown("e"))&&enaFather)
         {
             StartCoroutine(Goto());
         }

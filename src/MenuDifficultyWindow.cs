@@ -33,7 +33,7 @@ public class MenuDifficultyWindow : MonoBehaviour
 		{
 			// While enaFather is true the black overlay fades out at 0.5 alpha per second; once
 			// leaving, it fades in six times faster to cover the scene change.
-			float l4 = blackBox.renderer.material.color.a - 0.5f * Time.deltaTime;
+			float l4 = Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f * Time.deltaTime, 0, 1);
 			Color vr = blackBox.renderer.material.color;
 			vr.a = l4;
 			blackBox.renderer.material.color = vr;
@@ -51,9 +51,9 @@ public class MenuDifficultyWindow : MonoBehaviour
 		if(enaDisble && !enaTouch)
 			StartCoroutine(OnMuse());
 		
-		// && binds tighter than ||, so Escape triggers the exit even after enaFather is cleared,
-		// starting a new coroutine every frame it is held.
-		if(Input.GetKey(KeyCode.Escape) || Input.GetKeyDown("e") && enaFather)
+		// Escape and "e" trigger the exit only until enaFather is cleared, so a held key starts
+		// one coroutine.
+		if((Input.GetKey(KeyCode.Escape) || Input.GetKeyDown("e")) && enaFather)
 			StartCoroutine(Goto());
 	}
 

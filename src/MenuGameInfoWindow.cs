@@ -43,7 +43,7 @@ public class MenuGameInfoWindow : MonoBehaviour
 	{
 		if(enaFather)
 		{
-			float l4 = blackBox.renderer.material.color.a - 0.5f * Time.deltaTime;
+			float l4 = Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f * Time.deltaTime, 0, 1);
 			Color vr = blackBox.renderer.material.color;
 			vr.a = l4;
 			blackBox.renderer.material.color = vr;
@@ -59,8 +59,8 @@ public class MenuGameInfoWindow : MonoBehaviour
 		if(enaDisble && !enaTouch)
 			StartCoroutine(OnMuse());
 		
-		// As in the difficulty menu, Escape ignores enaFather because && binds before ||.
-		if(Input.GetKey(KeyCode.Escape) || Input.GetKeyDown("e") && enaFather)
+		// As in the difficulty menu, Escape and "e" need enaFather.
+		if((Input.GetKey(KeyCode.Escape) || Input.GetKeyDown("e")) && enaFather)
 			StartCoroutine(Goto());
 	}
 

@@ -54,7 +54,7 @@ public class MenuModeWindow : MonoBehaviour {
 			blackBox.renderer.material.color= new Color (blackBox.renderer.material.color.r, 
 			                                                blackBox.renderer.material.color.g, 
 			                                                blackBox.renderer.material.color.b, 
-			                                                blackBox.renderer.material.color.a - 0.5f * Time.deltaTime);
+			                                                Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f * Time.deltaTime, 0, 1));
 		
 			
 		} 
@@ -72,8 +72,8 @@ public class MenuModeWindow : MonoBehaviour {
 		if(enaDisble==true&&enaTouch==false)
 			StartCoroutine(OnMuse());
 	
-		// GetKey repeats every frame the key is held, so Goto can be started more than once.
-		if(Input.GetKey(KeyCode.Escape)||(Input.GetKeyDown("e")&&enaFather)){
+		// GetKey repeats every frame the key is held, but Goto clears enaFather, so it starts once.
+		if((Input.GetKey(KeyCode.Escape)||Input.GetKeyDown("e"))&&enaFather){
 			StartCoroutine(Goto());
 				}
 	}

@@ -54,7 +54,7 @@ public class MenuScoreWindow : MonoBehaviour {
 			blackBox.renderer.material.color= new Color (blackBox.renderer.material.color.r, 
 			                                                blackBox.renderer.material.color.g, 
 			                                                blackBox.renderer.material.color.b, 
-			                                                blackBox.renderer.material.color.a - 0.5f * Time.deltaTime);
+			                                                Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f * Time.deltaTime, 0, 1));
 			
 			
 		} 
@@ -71,7 +71,7 @@ public class MenuScoreWindow : MonoBehaviour {
 		
 		if(enaDisble==true&&enaTouch==false)StartCoroutine(OnMuse());
 		
-		if(Input.GetKey(KeyCode.Escape)||(Input.GetKeyDown("e")&&enaFather)){
+		if((Input.GetKey(KeyCode.Escape)||Input.GetKeyDown("e"))&&enaFather){
 			StartCoroutine(Goto());
 
 				}

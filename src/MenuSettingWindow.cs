@@ -35,7 +35,7 @@ public class MenuSettingWindow : MonoBehaviour {
 	public virtual void Update(){
 		// Touch
 		if(enaFather == true){
-			float setBox = blackBox.renderer.material.color.a - 0.5f*Time.deltaTime;
+			float setBox = Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f*Time.deltaTime, 0, 1);
 			Color tempBox = blackBox.renderer.material.color;
 			tempBox.a = setBox;
 			blackBox.renderer.material.color = tempBox;
@@ -49,7 +49,7 @@ public class MenuSettingWindow : MonoBehaviour {
 		
 		// Touch
 		if(enaDisble == true && enaTouch == false)StartCoroutine(OnMuse());
-		if ( Input.GetKey( KeyCode.Escape ) || Input.GetKeyDown("e") && enaFather == true)StartCoroutine(Goto());	
+		if (( Input.GetKey( KeyCode.Escape ) || Input.GetKeyDown("e")) && enaFather == true)StartCoroutine(Goto());	
 	}
 	
 	public virtual IEnumerator Goto(){

@@ -60,12 +60,12 @@ public class MenuSubmitWindow : MonoBehaviour {
 	public virtual void Update(){
 		// Touch
 		if(enaFather == true){
-			float setBox = blackBox.renderer.material.color.a - 0.5f*Time.deltaTime;
+			float setBox = Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f*Time.deltaTime, 0, 1);
 			Color tempBox = blackBox.renderer.material.color;
 			tempBox.a = setBox;
 			blackBox.renderer.material.color = tempBox;
 		}else{
-			float setBox = blackBox.renderer.material.color.a + 3*Time.deltaTime;
+			float setBox = Mathf.Clamp(blackBox.renderer.material.color.a + 3*Time.deltaTime, 0, 1);
 			Color tempBox = blackBox.renderer.material.color;
 			tempBox.a = setBox;
 			blackBox.renderer.material.color = tempBox;
@@ -74,7 +74,7 @@ public class MenuSubmitWindow : MonoBehaviour {
 		
 		// Touch
 		if(enaDisble == true && enaTouch == false)StartCoroutine(OnMuse());
-		if ( Input.GetKey( KeyCode.Escape ) || Input.GetKeyDown("e") && enaFather == true)StartCoroutine(Goto());	
+		if (( Input.GetKey( KeyCode.Escape ) || Input.GetKeyDown("e")) && enaFather == true)StartCoroutine(Goto());	
 		
 		// Input Name
 		if(keyboard != null){
@@ -149,14 +149,14 @@ public class MenuSubmitWindow : MonoBehaviour {
 					yield return new WaitForSeconds(1);
 					Application.LoadLevel("Top150");
 	    }
-	    else { stateScore.text = "Send score fail"; }
+	    else { stateScore.text = "Send score fail"; enaFather = true; enaDisble = true; }
 	}
 	
 	// Filter Text
 	public virtual void PrefsString(){
 		// Filter +
 		string[] splitArray = playerName.Split(char.Parse("+")); 
-		if(splitArray.Length == 1) playerName = splitArray[0];
+		playerName = string.Join(string.Empty, splitArray);
 		
 		// Filter None
 		foreach(string data in splitArray)if(data == string.Empty) playerName = string.Empty;

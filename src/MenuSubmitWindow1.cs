@@ -50,7 +50,7 @@ public class MenuSubmitWindow1 : MonoBehaviour
         // opaque, well inside the 1 s wait before the scene loads.
         if (enaFather)
         {
-            num = blackBox.renderer.material.color.a - 0.5f * Time.deltaTime;
+            num = Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f * Time.deltaTime, 0, 1);
             Color color = blackBox.renderer.material.color;
             color.a = num;
             blackBox.renderer.material.color = color;
@@ -68,7 +68,7 @@ public class MenuSubmitWindow1 : MonoBehaviour
         {
             StartCoroutine(OnMuse());
         }
-        if (Input.GetKey(KeyCode.Escape) || Input.GetKeyDown("e"))
+        if ((Input.GetKey(KeyCode.Escape) || Input.GetKeyDown("e")) && enaFather)
         {
             StartCoroutine(Goto());
         }

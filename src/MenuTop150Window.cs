@@ -64,7 +64,7 @@ public class MenuTop150Window : MonoBehaviour
         float num;
         if (enaFather)
         {
-            num = blackBox.renderer.material.color.a - 0.5f * Time.deltaTime;
+            num = Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f * Time.deltaTime, 0, 1);
             Color color = blackBox.renderer.material.color;
             color.a = num;
             blackBox.renderer.material.color = color;
@@ -80,9 +80,8 @@ public class MenuTop150Window : MonoBehaviour
         {
             StartCoroutine(OnMuse());
         }
-        // && binds tighter than ||, so "e" counts only while enaFather is set. Escape always
-        // triggers a leave.
-        if (Input.GetKey(KeyCode.Escape) || Input.GetKeyDown("e") && enaFather)
+        // Escape and "e" count only while enaFather is set, so a leave starts once.
+        if ((Input.GetKey(KeyCode.Escape) || Input.GetKeyDown("e")) && enaFather)
         {
             StartCoroutine(Goto());
         }

@@ -47,9 +47,8 @@ public class MenuWindow : MonoBehaviour
 	public virtual void  Update()
 	{
 		if (this.enaFather) {
-			// Alpha is not clamped; it keeps falling below zero or rising above one while the flag
-			// holds.
-			var fadeAlpha = this.blackBox.renderer.material.color.a - (0.5f * Time.deltaTime);
+			// Alpha stops at zero, so the fade-in after a choice starts from clear.
+			var fadeAlpha = Mathf.Clamp(this.blackBox.renderer.material.color.a - (0.5f * Time.deltaTime), 0, 1);
 			var fadeColor = this.blackBox.renderer.material.color;
 			fadeColor.a = fadeAlpha;
 			this.blackBox.renderer.material.color = fadeColor;

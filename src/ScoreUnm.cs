@@ -18,9 +18,8 @@ public class ScoreUnm : MonoBehaviour
 	
 	public virtual void  Update()
 	{
-		// Nothing is drawn until the count exceeds 3, so values 0 to 3 keep the digits set in
-		// Awake.
-		if (WinToNextLevel.numUpcount > 3) {
+		// Nothing is drawn while the count is 0, so it keeps the digits set in Awake.
+		if (WinToNextLevel.numUpcount > 0) {
 			if (WinToNextLevel.numUpcount > 9) {
 				numn[1].renderer.enabled = true;
 			}

@@ -52,7 +52,7 @@ public class StageWindow : MonoBehaviour
 			// While enaFather is true the black overlay fades out at 0.5 alpha per second, taking
 			// 2 seconds from opaque; otherwise it fades in at 3 per second, about a third of a
 			// second.
-			float alpha = blackBox.renderer.material.color.a - 0.5f* Time.deltaTime;
+			float alpha = Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f* Time.deltaTime, 0, 1);
 			Color newColor1 = blackBox.renderer.material.color;
 			newColor1.a = alpha;
 			blackBox.renderer.material.color = newColor1;
@@ -68,9 +68,8 @@ public class StageWindow : MonoBehaviour
 		if(!enaTouch) StartCoroutine(OnMuse());
 		else StartCoroutine(OnTouch());
 
-			// && binds tighter than ||, so Escape leaves at any time while "e" leaves only before
-			// a fade-out has started.
-			if(Input.GetKey(KeyCode.Escape) || Input.GetKeyDown("e") && enaFather == true) StartCoroutine(Goto());
+			// Escape and "e" leave only before a fade-out has started.
+			if((Input.GetKey(KeyCode.Escape) || Input.GetKeyDown("e")) && enaFather == true) StartCoroutine(Goto());
 		
 	}
 

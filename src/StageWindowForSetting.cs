@@ -56,7 +56,7 @@ public class StageWindowForSetting : MonoBehaviour
 				// While enaFather is true the overlay fades out at 0.5 alpha per second (about 2 s
 				// from opaque); once leaving, it fades in at 3 per second.
 				if(enaFather)
-						color.a -= (0.5f * Time.deltaTime);
+						color.a = Mathf.Clamp(color.a - 0.5f * Time.deltaTime, 0, 1);
 				else
 						color.a +=(3)  * (Time.deltaTime);
 				blackBox.renderer.material.color = color;
@@ -65,9 +65,9 @@ public class StageWindowForSetting : MonoBehaviour
 				if(enaDisble && !enaTouch)
 						StartCoroutine(OnMuse());
 
-				// Back key or "e" leaves the screen; GetKey repeats while held, so Goto can be
-				// started several frames in a row.
-				if(Input.GetKey(KeyCode.Escape) || Input.GetKeyDown("e"))
+				// Back key or "e" leaves the screen; Goto clears enaFather, so a held key starts it
+				// only once.
+				if((Input.GetKey(KeyCode.Escape) || Input.GetKeyDown("e")) && enaFather)
 						StartCoroutine(Goto());
 		}
 		/// <summary>

@@ -23,12 +23,12 @@ public class WaveMaker : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		StartCoroutine(Rotatee());
+		if (enaRot) StartCoroutine(Rotatee());
 	}
 
 	public virtual IEnumerator Rotatee ()
 	{
-		// When enaRot is false timeN is frozen, so every new coroutine lands in the wave branch.
+		// timeN counts only while enaRot is true; Update starts no coroutine while it is false.
 		if (enaRot) timeN += Time.deltaTime;
 		if (!(timeN >= timeRot))
 		{
@@ -47,8 +47,8 @@ public class WaveMaker : MonoBehaviour
 			enaRot = false;
 			transform.renderer.material.mainTexture = tex[1];
 			yield return new WaitForSeconds(1);
-			// One coroutine per frame piles up waiting here once rotation stops. enaInsta lets
-			// only the first spawn a wave and flip direction.
+			// Only the coroutine that stopped the rotation waits here, so one wave spawns and the
+			// direction flips once per stop.
 			if (enaInsta)
 			{
 				enaInsta = false;

@@ -30,7 +30,7 @@ public class cp : MonoBehaviour {
 	public void OnDrawGizmosSelected () {
 		
 		Gizmos.color = Color.red;
-		Gizmos.DrawWireSphere(transform.position, FieldRadius);
+		Gizmos.DrawWireSphere(transform.position + FieldPosition, FieldRadius);
 	}
 	
 }

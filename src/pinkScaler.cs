@@ -36,7 +36,7 @@ public class pinkScaler : MonoBehaviour
 	
 	public virtual void @out ()
 	{
-		float f1 = Mathf.Clamp(transform.localScale.y, 0, 1);
+		float f1 = Mathf.Clamp(transform.localScale.y, 0, outLenth);
 		Vector3 v1 = transform.localScale;
 		float f2;
 		v1.y = f2 = f1;
@@ -67,7 +67,7 @@ public class pinkScaler : MonoBehaviour
 
 	public virtual void inTo ()
 	{
-		float f1 = Mathf.Clamp(transform.localScale.y, 0, 1);
+		float f1 = Mathf.Clamp(transform.localScale.y, 0, outLenth);
 		Vector3 v1 = transform.localScale;
 		float f2;
 		v1.y = f2 = f1;

@@ -51,9 +51,9 @@ public class rotate1 : MonoBehaviour
 			eulerAngles = ((Component)this).transform.eulerAngles;
 			eulerAngles.z = z;
 			((Component)this).transform.eulerAngles = eulerAngles;
-			// Stores the angle Unity reports, which is in 0 to 360, so a negative tilt angle reads
-			// back positive here.
-			nowYis = ((Component)this).transform.eulerAngles.z;
+			// Stores the angle as set, not the 0 to 360 one Unity reports, so a negative tilt keeps
+			// its sign.
+			nowYis = z;
 		}
 	}
 

@@ -50,6 +50,11 @@ public class LevelTest
 		Host.Tilt(new Vector3(0.5f, 0.2f, 0));
 		Host.Frame();
 		Assert.Equal(135f, GameObject.Find("rotate1").transform.eulerAngles.z, 2);
+		Host.Tilt(new Vector3(0, -0.5f, 0));
+		Host.Frame();
+		Host.Tilt(new Vector3(0.5f, 0.2f, 0));
+		Host.Frame();
+		Assert.Equal(225f, GameObject.Find("rotate1").transform.eulerAngles.z, 2);
 		Scenes.ClickGui("ReLoadGame");
 		Assert.Equal(new[] { "StageLevel-1+1", "StageLevel-1+1" }, Host.Loaded);
 		Scenes.ClickGui("Exit");

@@ -126,9 +126,13 @@ public class MechanicsTest
 		Assert.Null(GameObject.Find("wave(Clone)"));
 		Host.Run(0.2f);
 		Assert.Same(room.transform, GameObject.Find("wave(Clone)").transform.parent);
-		Host.Run(3);
+		float next = (float)typeof(WaveMaker).GetField("timeRot", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(maker);
+		Host.Run(2.2f);
 		Assert.Same(maker.tex[0], maker.renderer.material.mainTexture);
 		Assert.True(Turned(stopped, maker.transform.eulerAngles.z) < -10);
+		int frames = 0;
+		for (; frames < 1200 && maker.renderer.material.mainTexture != maker.tex[1]; frames++) Host.Frame();
+		Assert.InRange(frames * Host.FrameTime, next - 0.5f, next - 0.1f);
 	}
 
 	[Fact]
@@ -196,25 +200,28 @@ public class MechanicsTest
 		Assert.Same(risk.texOpen, risk.renderer.material.mainTexture);
 	}
 
-	[Fact]
-	public void PinkScalerHoldsShrinksHoldsAndGrows()
+	[Theory]
+	[InlineData(1f)]
+	[InlineData(2f)]
+	public void PinkScalerHoldsShrinksHoldsAndGrows(float height)
 	{
 		Scenes.Fresh();
 		pinkScaler pink = null;
 		Host.Build(() =>
 		{
 			pink = Scenes.Add<pinkScaler>(Scenes.Obj("pink"));
+			pink.transform.localScale = new Vector3(1, height, 1);
 			pink.speed = 5;
 			pink.timeToIn = pink.timeToOut = 1;
 		});
 		Host.Run(0.9f);
-		Assert.Equal(1, pink.transform.localScale.y);
+		Assert.Equal(height, pink.transform.localScale.y);
 		Host.Run(0.5f);
-		Assert.InRange(pink.transform.localScale.y, 0.02f, 0.9f);
+		Assert.InRange(pink.transform.localScale.y, 0.02f, 0.9f * height);
 		Host.Run(1);
 		Assert.True(pink.transform.localScale.y <= 0.01f);
 		Host.Run(1.5f);
-		Assert.True(pink.transform.localScale.y > 0.9f);
+		Assert.True(pink.transform.localScale.y > 0.9f * height);
 	}
 
 	[Fact]

@@ -108,6 +108,9 @@ public class OnlineScoresTest
 		Host.Type("Ann+");
 		Host.Frame();
 		Assert.Equal("", w.yourName.text);
+		Host.Type("Ann+Lee");
+		Host.Frame();
+		Assert.Equal("AnnLee", w.yourName.text);
 		Host.Type("Ann Lee Smith");
 		Host.Frame();
 		Assert.Equal("Ann Lee Sm", w.yourName.text);
@@ -132,5 +135,9 @@ public class OnlineScoresTest
 		Until(() => w.stateScore.text == "Send score fail");
 		Assert.Equal("Send score fail", w.stateScore.text);
 		Assert.Empty(Host.Loaded);
+		Host.Run(1);
+		Assert.True(w.blackBox.renderer.material.color.a < 1);
+		Scenes.Click(w.objButton[0]);
+		Assert.Equal("Send Score", w.stateScore.text);
 	}
 }

@@ -71,6 +71,23 @@ public class WinLevelTest
 	}
 
 	[Fact]
+	public void ScoreDigitsShowASmallCount()
+	{
+		Host.Reset();
+		ScoreUnm digits = null;
+		Host.Build(() =>
+		{
+			digits = Scenes.Add<ScoreUnm>(Scenes.Obj("ScoreUnm"));
+			Scenes.Fill(digits, null);
+			Scenes.Digits(digits);
+		});
+		WinToNextLevel.numUpcount = 3;
+		Host.Frame();
+		Assert.Equal(3, Scenes.Digit(digits.numn[0]));
+		Assert.False(digits.numn[1].renderer.enabled);
+	}
+
+	[Fact]
 	public void LevelTenLeadsToLevelOneOfTheNextStage()
 	{
 		Host.Reset();
