@@ -1,8 +1,5 @@
 using System;
 using System.Linq;
-using Boo.Lang;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using UnityEngine;
 
 [Serializable]

@@ -1,7 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -70,19 +67,10 @@ public class rotate1 : MonoBehaviour
 			print(99f);
 		}
 		// Shows the raw acceleration x, y and z, then y times 90, to two decimals.
-		Rect position = new Rect(200f, 10f, 150f, 50f);
-		string arg = string.Empty;
-		Vector3 acceleration = Input.acceleration;
-		GUI.Label(position, RuntimeServices.op_Addition(arg, acceleration.x.ToString("f2")));
-		Rect position2 = new Rect(200f, 50f, 150f, 50f);
-		string arg2 = string.Empty;
-		Vector3 acceleration2 = Input.acceleration;
-		GUI.Label(position2, RuntimeServices.op_Addition(arg2, acceleration2.y.ToString("f2")));
-		Rect position3 = new Rect(200f, 90f, 150f, 50f);
-		string arg3 = string.Empty;
-		Vector3 acceleration3 = Input.acceleration;
-		GUI.Label(position3, RuntimeServices.op_Addition(arg3, acceleration3.z.ToString("f2")));
-		GUI.Label(new Rect(200f, 130f, 150f, 50f), RuntimeServices.op_Addition(string.Empty, (Input.acceleration.y * 90).ToString("f2")));
+		GUI.Label(new Rect(200f, 10f, 150f, 50f), Input.acceleration.x.ToString("f2"));
+		GUI.Label(new Rect(200f, 50f, 150f, 50f), Input.acceleration.y.ToString("f2"));
+		GUI.Label(new Rect(200f, 90f, 150f, 50f), Input.acceleration.z.ToString("f2"));
+		GUI.Label(new Rect(200f, 130f, 150f, 50f), (Input.acceleration.y * 90).ToString("f2"));
 	}
 
 	public virtual void Main()
