@@ -45,7 +45,7 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 	{
 		// timeScale is global and keeps its value across scene loads, so it is reset here in case
 		// the last scene was left paused.
-		UnityEngine.Time.timeScale = (float)1;
+		UnityEngine.Time.timeScale = 1;
 		backGraund.renderer.enabled = true;
 		enaMoveForwrd = false;
 		enaMoveBack = false;
@@ -123,7 +123,7 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 			float num;
 			// Bar width grows 0.00055 per point of WinToNextLevel.numUpcount, so 1000 points give
 			// an x scale of 0.55 and about 1818 points fill a width of 1.
-			float num2 = (num = (float)WinToNextLevel.numUpcount * 0.00055f);
+			float num2 = (num = WinToNextLevel.numUpcount * 0.00055f);
 			UnityEngine.Vector3 localScale;
 			UnityEngine.Vector3 vector = (localScale = scoreBarMove.localScale);
 			float num3;
@@ -151,7 +151,7 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 				// The delay before mouse input is read keeps the press that opened the panel from
 				// also hitting a button; the pause panel skips it because StopTime sets timeScale
 				// to 0, and a scaled WaitForSeconds would then never end.
-				yield return new UnityEngine.WaitForSeconds((float)1);
+				yield return new UnityEngine.WaitForSeconds(1);
 			}
 			StartCoroutine_Auto(OnMuse());
 		}
@@ -230,13 +230,13 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 					StartCoroutine_Auto(falseIfBress());
 					// The new scene loads after one second, before falseIfBress ends its own 1.2 s
 					// wait.
-					yield return new UnityEngine.WaitForSeconds((float)1);
+					yield return new UnityEngine.WaitForSeconds(1);
 					UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
 				}
 				if (hit.collider.name == "BackToMaun")
 				{
 					StartCoroutine_Auto(falseIfBress());
-					yield return new UnityEngine.WaitForSeconds((float)1);
+					yield return new UnityEngine.WaitForSeconds(1);
 					UnityEngine.Application.LoadLevel("menu");
 				}
 				if (hit.collider.name == "ContinuedPlay")
@@ -249,7 +249,7 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 				if (hit.collider.name == "NextLevel")
 				{
 					StartCoroutine_Auto(falseIfBress());
-					yield return new UnityEngine.WaitForSeconds((float)1);
+					yield return new UnityEngine.WaitForSeconds(1);
 					// Scene name is built as "StageLevel-" + stage + "+" + level, for example
 					// "StageLevel-2+3".
 					UnityEngine.Application.LoadLevel("StageLevel-" + WinToNextLevel.nexStage + "+" + WinToNextLevel.nexLevel);
@@ -317,13 +317,13 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 					if (hit.collider.name == "PlayAgain")
 					{
 						StartCoroutine_Auto(falseIfBress());
-						yield return new UnityEngine.WaitForSeconds((float)1);
+						yield return new UnityEngine.WaitForSeconds(1);
 						UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
 					}
 					if (hit.collider.name == "BackToMaun")
 					{
 						StartCoroutine_Auto(falseIfBress());
-						yield return new UnityEngine.WaitForSeconds((float)1);
+						yield return new UnityEngine.WaitForSeconds(1);
 						UnityEngine.Application.LoadLevel(1);
 					}
 					if (hit.collider.name == "ContinuedPlay")
@@ -334,7 +334,7 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 					if (hit.collider.name == "NextLevel")
 					{
 						StartCoroutine_Auto(falseIfBress());
-						yield return new UnityEngine.WaitForSeconds((float)1);
+						yield return new UnityEngine.WaitForSeconds(1);
 						UnityEngine.Application.LoadLevel("StageLevel-" + WinToNextLevel.nexStage + "+" + WinToNextLevel.nexLevel);
 					}
 				}
@@ -359,7 +359,7 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 		// withe while it is set.
 		enaMoveBack = true;
 		// timeScale must be 1 before the wait below, or a paused game would never finish it.
-		UnityEngine.Time.timeScale = (float)1;
+		UnityEngine.Time.timeScale = 1;
 		// For the 1.2 s of this wait, MoveBack slides the buttons out; the flags are then cleared
 		// so whenIsActiv can run again.
 		yield return new UnityEngine.WaitForSeconds(1.2f);
@@ -375,9 +375,9 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 			// withe climbs 0.035 a frame, so it passes 2 after about 58 frames; time freezes only
 			// then, giving the pause panel time to slide in.
 			withe += 0.035f;
-			if (!(withe <= (float)2) && (double)UnityEngine.Time.timeScale != 0.0)
+			if (!(withe <= 2) && UnityEngine.Time.timeScale != 0)
 			{
-				UnityEngine.Time.timeScale = (float)0;
+				UnityEngine.Time.timeScale = 0;
 			}
 		}
 	}
@@ -412,7 +412,7 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 		{
 			objButton[2].renderer.material.mainTexture = textTchange[2];
 			// Hitting a damaging thing shows its message a second before the panel moves.
-			yield return new UnityEngine.WaitForSeconds((float)1);
+			yield return new UnityEngine.WaitForSeconds(1);
 			enaMoveForwrd = true;
 		}
 		// GetKey repeats while Escape is held, but GetKeyDown("e") fires only once per press; both
@@ -454,7 +454,7 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 			enaExit = false;
 			enaBackRaundInCont = false;
 			WallHitReloadLevel.enaReloadBox = false;
-			yield return new UnityEngine.WaitForSeconds((float)1);
+			yield return new UnityEngine.WaitForSeconds(1);
 			enamakeShureIsFalse = false;
 		}
 	}
@@ -466,7 +466,7 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 		// logic stops after 6 s.
 		if (!(countStageAndLevel <= 4f))
 		{
-			UnityEngine.Time.timeScale = (float)1;
+			UnityEngine.Time.timeScale = 1;
 			Movement.MovementX(cam, objButton[6], -1f, 5);
 		}
 		if (!(countStageAndLevel <= 6f))

@@ -14,14 +14,14 @@ public class PlayerStop : MonoBehaviour
 		// three minutes or the level is won.
 		if (WallHitReloadLevel.enaReloadBox || TimerMinets.minutes > 3 || WinToNextLevel.enaWinTimeStop)
 		{
-			UnityEngine.Object.Destroy(((Component)this).gameObject.rigidbody);
+			UnityEngine.Object.Destroy(gameObject.rigidbody);
 		}
 		if (HitDamagThing.enaHitDamagThing)
 		{
-			((Component)((Component)this).transform).renderer.material.mainTexture = damegTex;
-			foreach (Transform item in ((Component)this).transform)
+			transform.renderer.material.mainTexture = damegTex;
+			foreach (Transform item in transform)
 			{
-				UnityEngine.Object.Destroy(((Component)item).gameObject);
+				UnityEngine.Object.Destroy(item.gameObject);
 			}
 			// Runs every frame while the damage flag holds, so the delayed removal is started
 			// again each frame.
@@ -32,8 +32,8 @@ public class PlayerStop : MonoBehaviour
 	public virtual IEnumerator wite()
 	{
 		// Keeps physics running for half a second after damage before the rigidbody is removed.
-		yield return (object)new WaitForSeconds(0.5f);
-		UnityEngine.Object.Destroy(((Component)this).gameObject.rigidbody);
+		yield return new WaitForSeconds(0.5f);
+		UnityEngine.Object.Destroy(gameObject.rigidbody);
 	}
 
 	public virtual void Main()

@@ -48,12 +48,12 @@ public class ScoreUnm : MonoBehaviour
 		// 1 per step, digit 7 picks frame 7.
 		index *= framesPerSecond;
 		index %= totalFrames;
-		var frameSize = new Vector2((1.0f / (float)columnSize), (1.0f / (float)rowSize));
+		var frameSize = new Vector2((1.0f / columnSize), (1.0f / rowSize));
 		int tempCol = index % columnSize;
 		int tempRow = index / columnSize;
 		// V is flipped so row 0 is the top of the sheet: with 2 rows, row 0 starts at 0.5 and row
 		// 1 at 0.
-		var frameOffset = new Vector2((((float)tempCol) + colFrameStart) * frameSize.x, (1.0f - frameSize.y - (((float)tempRow) + rowFrameStart) * frameSize.y));
+		var frameOffset = new Vector2((tempCol + colFrameStart) * frameSize.x, (1.0f - frameSize.y - (tempRow + rowFrameStart) * frameSize.y));
 		gameObj.renderer.material.mainTextureOffset = frameOffset;
 		gameObj.renderer.material.mainTextureScale = frameSize;
 		gameObj.renderer.material.SetTextureOffset("_MainTex", frameOffset);

@@ -9,14 +9,14 @@ public class SettingFitToScreen : MonoBehaviour
 	public  void Awake()
 	{
 		// Positioning and scaling are repeated in Start, after other objects have run their Awake.
-		MovementAndScale.OnAwakeMove(cam, ((Component)this).transform, 0.5f, 0);
-		MovementAndScale.OnAwakeScale(cam, ((Component)this).transform, 3, 0.45f);
+		MovementAndScale.OnAwakeMove(cam, transform, 0.5f, 0);
+		MovementAndScale.OnAwakeScale(cam, transform, 3, 0.45f);
 	}
 
 	public virtual void Start()
 	{
-		MovementAndScale.OnAwakeMove(cam, ((Component)this).transform, 0.5f, 0);
-		MovementAndScale.OnAwakeScale(cam, ((Component)this).transform, 3, 0.45f);
+		MovementAndScale.OnAwakeMove(cam, transform, 0.5f, 0);
+		MovementAndScale.OnAwakeScale(cam, transform, 3, 0.45f);
 	}
 
 	public virtual void Main()

@@ -20,7 +20,7 @@ public class SmothRotate : MonoBehaviour
 	{
 		// from is this same transform, so each frame slerps from the current rotation and eases
 		// toward the target.
-		from = ((Component)this).transform;
+		from = transform;
 		if (!to)
 		{
 			// Falls back to a scene object by name when no target is set in the inspector.
@@ -34,7 +34,7 @@ public class SmothRotate : MonoBehaviour
 		// scripts.
 		if (!WallHitReloadLevel.enaReloadBox && !(TimerMinets.minutes >= 3f) && !WinToNextLevel.enaWinTimeStop && !HitDamagThing.enaHitDamagThing)
 		{
-			((Component)this).transform.rotation = Quaternion.Slerp(from.rotation, to.rotation, speed * Time.deltaTime);
+			transform.rotation = Quaternion.Slerp(from.rotation, to.rotation, speed * Time.deltaTime);
 		}
 	}
 

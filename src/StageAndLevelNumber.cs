@@ -59,10 +59,10 @@ public class StageAndLevelNumber : MonoBehaviour
 		index %= totalFrames;
 		// columnSize and rowSize must be nonzero and totalFrames positive, or the division and
 		// modulo throw.
-		var frameSize = new Vector2((1.0f / (float)columnSize), (1.0f / (float)rowSize));
+		var frameSize = new Vector2((1.0f / columnSize), (1.0f / rowSize));
 		int tempCol = index % columnSize;
 		int tempRow = index / columnSize;
-		var frameOffset = new Vector2((((float)tempCol) + colFrameStart) * frameSize.x, (1.0f - frameSize.y - (((float)tempRow) + rowFrameStart) * frameSize.y));
+		var frameOffset = new Vector2((tempCol + colFrameStart) * frameSize.x, (1.0f - frameSize.y - (tempRow + rowFrameStart) * frameSize.y));
 		gameObj.renderer.material.mainTextureOffset = frameOffset;
 		gameObj.renderer.material.mainTextureScale = frameSize;
 		gameObj.renderer.material.SetTextureOffset("_MainTex", frameOffset);

@@ -19,13 +19,13 @@ public class TimeBarPosScreen : MonoBehaviour
 		float x = worldPos.x;
 		// The world value is written to localPosition, so this only lines up when the object has
 		// no parent or an untransformed one.
-		Vector3 localPosition = ((Component)this).transform.localPosition;
+		Vector3 localPosition = transform.localPosition;
 		float num = (localPosition.x = x);
-		Vector3 vector = (((Component)this).transform.localPosition = localPosition);
+		Vector3 vector = (transform.localPosition = localPosition);
 		float y = worldPos.y;
-		localPosition = ((Component)this).transform.localPosition;
+		localPosition = transform.localPosition;
 		float num2 = (localPosition.y = y);
-		Vector3 vector2 = (((Component)this).transform.localPosition = localPosition);
+		Vector3 vector2 = (transform.localPosition = localPosition);
 	}
 
 	public virtual void Start()
@@ -34,13 +34,13 @@ public class TimeBarPosScreen : MonoBehaviour
 		mousePos = new Vector2(Screen.width, Screen.height);
 		worldPos = Camera.main.ScreenToWorldPoint(mousePos);
 		float x = worldPos.x;
-		Vector3 localPosition = ((Component)this).transform.localPosition;
+		Vector3 localPosition = transform.localPosition;
 		float num = (localPosition.x = x);
-		Vector3 vector = (((Component)this).transform.localPosition = localPosition);
+		Vector3 vector = (transform.localPosition = localPosition);
 		float y = worldPos.y;
-		localPosition = ((Component)this).transform.localPosition;
+		localPosition = transform.localPosition;
 		float num2 = (localPosition.y = y);
-		Vector3 vector2 = (((Component)this).transform.localPosition = localPosition);
+		Vector3 vector2 = (transform.localPosition = localPosition);
 	}
 
 	public virtual void Main()

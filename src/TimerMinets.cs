@@ -46,22 +46,22 @@ public class TimerMinets : MonoBehaviour
 			// mint0 is reapplied every frame until 0.9 minutes.
 			if (!(minutes > 0.9f))
 			{
-				((Component)this).renderer.material.mainTexture = mint0;
+				renderer.material.mainTexture = mint0;
 			}
 			// enaWoring steps from 1 to 5 so each threshold fires only once.
 			if (!(minutes < 1f) && enaWoring == 1)
 			{
 				enaWoring = 2;
-				((Component)this).renderer.material.mainTexture = mint1;
-				((Component)this).audio.clip = soundPass;
-				((Component)this).audio.Play();
+				renderer.material.mainTexture = mint1;
+				audio.clip = soundPass;
+				audio.Play();
 			}
 			if (!(minutes < 2f) && enaWoring == 2)
 			{
 				enaWoring = 3;
-				((Component)this).renderer.material.mainTexture = mint2;
-				((Component)this).audio.clip = soundPass;
-				((Component)this).audio.Play();
+				renderer.material.mainTexture = mint2;
+				audio.clip = soundPass;
+				audio.Play();
 			}
 			// At 2.8 minutes, 168 seconds, the looping alarm starts.
 			if (!(minutes < 2.8f) && enaWoring == 3)
@@ -72,20 +72,20 @@ public class TimerMinets : MonoBehaviour
 			if (!(minutes < 3f) && enaWoring == 4)
 			{
 				enaButtonUp = true;
-				((Component)this).audio.loop = false;
+				audio.loop = false;
 				enaWoring = 5;
-				((Component)this).renderer.material.mainTexture = mint3;
-				((Component)this).audio.clip = soundPass;
-				((Component)this).audio.Play();
+				renderer.material.mainTexture = mint3;
+				audio.clip = soundPass;
+				audio.Play();
 			}
 		}
 	}
 
 	public virtual void alrm()
 	{
-		((Component)this).audio.loop = true;
-		((Component)this).audio.clip = soundEnd;
-		((Component)this).audio.Play();
+		audio.loop = true;
+		audio.clip = soundEnd;
+		audio.Play();
 	}
 
 	static TimerMinets()
@@ -97,7 +97,7 @@ public class TimerMinets : MonoBehaviour
 		// Clears the shared timer so a reloaded level starts from zero.
 		minutes = 0f;
 		playTime = 0f;
-		((Component)this).renderer.material.mainTexture = mint0;
+		renderer.material.mainTexture = mint0;
 	}
 
 	public virtual void Start()

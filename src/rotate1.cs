@@ -38,16 +38,16 @@ public class rotate1 : MonoBehaviour
 			}
 			// x of 0.5 with the default offset gives 45 + 90 = 135.
 			float z2 = Input.acceleration.x * 90 * nownaposis + nowYis;
-			eulerAngles = ((Component)this).transform.eulerAngles;
+			eulerAngles = transform.eulerAngles;
 			eulerAngles.z = z2;
-			((Component)this).transform.eulerAngles = eulerAngles;
+			transform.eulerAngles = eulerAngles;
 		}
 		else
 		{
 			float z = Input.acceleration.y * 90;
-			eulerAngles = ((Component)this).transform.eulerAngles;
+			eulerAngles = transform.eulerAngles;
 			eulerAngles.z = z;
-			((Component)this).transform.eulerAngles = eulerAngles;
+			transform.eulerAngles = eulerAngles;
 			// Stores the angle as set, not the 0 to 360 one Unity reports, so a negative tilt keeps
 			// its sign.
 			nowYis = z;

@@ -11,16 +11,16 @@ public class winPiks : MonoBehaviour
 	public virtual IEnumerator OnTriggerEnter(Collider hity)
 	{
 		// Only the object tagged "Player" collects this pickup; other colliders are ignored.
-		if (((Component)hity).tag == "Player")
+		if (hity.tag == "Player")
 		{
-			((Component)((Component)this).transform).audio.Play();
-			((Component)((Component)this).transform).renderer.enabled = false;
-			((Component)((Component)this).transform).collider.enabled = false;
-			((Component)flens.transform).renderer.enabled = false;
+			transform.audio.Play();
+			transform.renderer.enabled = false;
+			transform.collider.enabled = false;
+			flens.transform.renderer.enabled = false;
 			// Waits the clip length so the sound finishes before the object that plays it is
 			// destroyed.
-			yield return (object)new WaitForSeconds(((Component)((Component)this).transform).audio.clip.length);
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			yield return new WaitForSeconds(transform.audio.clip.length);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 
