@@ -69,13 +69,10 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 		MovementAndScale.OnAwakeScale(cam, objButton[4], 1.6f, 0.6f);
 		MovementAndScale.OnAwakeMove(cam, objButton[5], 0.5f, 2f);
 		MovementAndScale.OnAwakeScale(cam, objButton[5], 1.6f, 0.3f);
-		float num = 0f;
-		UnityEngine.Vector3 localScale;
-		UnityEngine.Vector3 vector = (localScale = scoreBarMove.localScale);
-		float num2;
+		UnityEngine.Vector3 localScale = scoreBarMove.localScale;
 		// The score bar starts with zero width and is widened only by a win.
-		localScale.x = (num2 = num);
-		UnityEngine.Vector3 vector2 = (scoreBarMove.localScale = localScale);
+		localScale.x = 0f;
+		scoreBarMove.localScale = localScale;
 		MovementAndScale.OnAwakeMove(cam, backGraund, 0.5f, 0.5f);
 		MovementAndScale.OnAwakeMove(cam, objButton[6], 0.5f, 0.06f);
 		MovementAndScale.OnAwakeScale(cam, objButton[6], 1.3f, 0.2f);
@@ -120,28 +117,20 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 		{
 			Movement.MovementX(cam, objButton[4], 0.5f, 10);
 			Movement.MovementY(cam, objButton[5], 0.84f, 10);
-			float num;
+			UnityEngine.Vector3 localScale = scoreBarMove.localScale;
 			// Bar width grows 0.00055 per point of WinToNextLevel.numUpcount, so 1000 points give
 			// an x scale of 0.55 and about 1818 points fill a width of 1.
-			float num2 = (num = WinToNextLevel.numUpcount * 0.00055f);
-			UnityEngine.Vector3 localScale;
-			UnityEngine.Vector3 vector = (localScale = scoreBarMove.localScale);
-			float num3;
-			localScale.x = (num3 = num2);
-			UnityEngine.Vector3 vector2 = (scoreBarMove.localScale = localScale);
+			localScale.x = WinToNextLevel.numUpcount * 0.00055f;
+			scoreBarMove.localScale = localScale;
 		}
 		Movement.MovementX(cam, objButton[0], 0.5f, 10);
 		Movement.MovementX(cam, objButton[1], 0.5f, 10);
 		// The backdrop fades in by 0.02 a frame and stops once alpha goes above 0.8.
 		if (!(backGraund.renderer.material.color.a > 0.8f))
 		{
-			float num4;
-			float num5 = (num4 = backGraund.renderer.material.color.a + 0.02f);
-			UnityEngine.Color color;
-			UnityEngine.Color color2 = (color = backGraund.renderer.material.color);
-			float num6;
-			color.a = (num6 = num5);
-			UnityEngine.Color color3 = (backGraund.renderer.material.color = color);
+			UnityEngine.Color color = backGraund.renderer.material.color;
+			color.a = backGraund.renderer.material.color.a + 0.02f;
+			backGraund.renderer.material.color = color;
 		}
 		StartCoroutine_Auto(OnTouch());
 		if (!enaTouch)
@@ -167,27 +156,19 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 		Movement.MovementY(cam, objButton[5], 2f, 10);
 		if (enaBackRaundInCont)
 		{
-			float num;
 			// Alpha can end a step below 0, because the test runs before the subtraction.
 			if (!(backGraund.renderer.material.color.a < 0f))
 			{
-				float num2 = (num = backGraund.renderer.material.color.a - 0.01f);
-				UnityEngine.Color color;
-				UnityEngine.Color color2 = (color = backGraund.renderer.material.color);
-				float num3;
-				color.a = (num3 = num2);
-				UnityEngine.Color color3 = (backGraund.renderer.material.color = color);
+				UnityEngine.Color color = backGraund.renderer.material.color;
+				color.a = backGraund.renderer.material.color.a - 0.01f;
+				backGraund.renderer.material.color = color;
 			}
 		}
 		else if (!(backGraund.renderer.material.color.a > 1f))
 		{
-			float num4;
-			float num5 = (num4 = backGraund.renderer.material.color.a + 0.02f);
-			UnityEngine.Color color;
-			UnityEngine.Color color2 = (color = backGraund.renderer.material.color);
-			float num6;
-			color.a = (num6 = num5);
-			UnityEngine.Color color3 = (backGraund.renderer.material.color = color);
+			UnityEngine.Color color = backGraund.renderer.material.color;
+			color.a = backGraund.renderer.material.color.a + 0.02f;
+			backGraund.renderer.material.color = color;
 		}
 	}
 
@@ -390,9 +371,9 @@ public class ButtonAndTextManager : UnityEngine.MonoBehaviour
 		{
 			if (!(backGraund.renderer.material.color.a < 0f))
 			{
-				float num = backGraund.renderer.material.color.a - 0.01f;
+				float alpha = backGraund.renderer.material.color.a - 0.01f;
 				UnityEngine.Color color = backGraund.renderer.material.color;
-				color.a = num;
+				color.a = alpha;
 				backGraund.renderer.material.color = color;
 			}
 		}

@@ -28,32 +28,23 @@ public class LizerAnima : MonoBehaviour
 		// then back to full at 0.08 s.
 		if (  timeNow > 0.02f)
 		{
-			float num = thisScale * 0.9f;
 			Vector3 localScale = transform.localScale;
-			float f;
-			localScale.y = f = num;
-			Vector3 v;
-			transform.localScale = v = localScale;
+			localScale.y = thisScale * 0.9f;
+			transform.localScale = localScale;
 		}
 		//on timeLine 6
 		if (  timeNow > 0.04f)
 		{
-			float num2 = thisScale * 0.7f;
-			Vector3 localScale2 = transform.localScale;
-			float f2;
-			localScale2.y = f2 = num2;
-			Vector3 v2;
-			transform.localScale = v2 = localScale2;
+			Vector3 localScale = transform.localScale;
+			localScale.y = thisScale * 0.7f;
+			transform.localScale = localScale;
 		}
 		// on timeLine 9
 		if (  timeNow > 0.08f)
 		{
-			float num3 = thisScale * 1f;
-			Vector3 localScale3 = transform.localScale;
-			float f3;
-			localScale3.y = f3 = num3;
-			Vector3 v3;
-			transform.localScale = v3 = localScale3;
+			Vector3 localScale = transform.localScale;
+			localScale.y = thisScale * 1f;
+			transform.localScale = localScale;
 			//laps timeline10
 			timeNow = 0;
 		}

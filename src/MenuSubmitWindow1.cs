@@ -44,23 +44,22 @@ public class MenuSubmitWindow1 : MonoBehaviour
 
     public virtual void Update()
     {
-        float num;
         // While enaFather holds, the overlay fades out at 0.5 alpha per second, so it clears from
         // 1 in about 2 s. Once a leave starts, it fades back in at 3 per second, about 0.33 s to
         // opaque, well inside the 1 s wait before the scene loads.
         if (enaFather)
         {
-            num = Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f * Time.deltaTime, 0, 1);
+            float alpha = Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f * Time.deltaTime, 0, 1);
             Color color = blackBox.renderer.material.color;
-            color.a = num;
+            color.a = alpha;
             blackBox.renderer.material.color = color;
         }
         else
         {
-            float num9 = blackBox.renderer.material.color.a + 3 * Time.deltaTime;
-            Color color6 = blackBox.renderer.material.color;
-            color6.a = num9;
-            blackBox.renderer.material.color = color6;
+            float alpha = blackBox.renderer.material.color.a + 3 * Time.deltaTime;
+            Color color = blackBox.renderer.material.color;
+            color.a = alpha;
+            blackBox.renderer.material.color = color;
         }
         // OnMuse is started anew each frame while input is enabled. Clearing enaDisble stops
         // further clicks once a leave has begun.

@@ -61,20 +61,19 @@ public class MenuTop150Window : MonoBehaviour
 
     public virtual void Update()
     {
-        float num;
         if (enaFather)
         {
-            num = Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f * Time.deltaTime, 0, 1);
+            float alpha = Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f * Time.deltaTime, 0, 1);
             Color color = blackBox.renderer.material.color;
-            color.a = num;
+            color.a = alpha;
             blackBox.renderer.material.color = color;
         }
         else
         {
-            float num9 = blackBox.renderer.material.color.a + 3 * Time.deltaTime;
-            Color color6 = blackBox.renderer.material.color;
-            color6.a = num9;
-            blackBox.renderer.material.color = color6;
+            float alpha = blackBox.renderer.material.color.a + 3 * Time.deltaTime;
+            Color color = blackBox.renderer.material.color;
+            color.a = alpha;
+            blackBox.renderer.material.color = color;
         }
         if (enaDisble && !enaTouch)
         {

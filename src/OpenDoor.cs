@@ -47,16 +47,11 @@ public class OpenDoor : MonoBehaviour
 	{
 		if (  collision.collider.tag == "Player"  ||  collision.collider.tag == "ElictrstyBall")
 		{
-			float y = 0.01f;
-			Vector3 v1 = desRisk.localScale;
+			Vector3 scale = desRisk.localScale;
 			// Runs each physics step while touched. At speed 10 and a 0.02 s step, y closes 20% of
 			// its gap to 0.01, so 1 becomes 0.802.
-			float f1 = Mathf.Lerp(desRisk.localScale.y, y, speed * Time.deltaTime);
-			Vector3 v2 = desRisk.localScale;
-			float f2;
-			v2.y = f2 = f1;
-			Vector3 v3;
-			v1 = desRisk.localScale = v3 = v2;
+			scale.y = Mathf.Lerp(desRisk.localScale.y, 0.01f, speed * Time.deltaTime);
+			desRisk.localScale = scale;
 		}
 	}
 

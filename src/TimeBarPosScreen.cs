@@ -16,16 +16,12 @@ public class TimeBarPosScreen : MonoBehaviour
 		// With no z given, the point is taken at the camera's own depth; for an orthographic
 		// camera that gives the corner in x and y.
 		worldPos = Camera.main.ScreenToWorldPoint(mousePos);
-		float x = worldPos.x;
 		// The world value is written to localPosition, so this only lines up when the object has
 		// no parent or an untransformed one.
 		Vector3 localPosition = transform.localPosition;
-		float num = (localPosition.x = x);
-		Vector3 vector = (transform.localPosition = localPosition);
-		float y = worldPos.y;
-		localPosition = transform.localPosition;
-		float num2 = (localPosition.y = y);
-		Vector3 vector2 = (transform.localPosition = localPosition);
+		localPosition.x = worldPos.x;
+		localPosition.y = worldPos.y;
+		transform.localPosition = localPosition;
 	}
 
 	public virtual void Start()
@@ -33,14 +29,10 @@ public class TimeBarPosScreen : MonoBehaviour
 		// Repeats the Awake placement so the object is set again once the scene has started.
 		mousePos = new Vector2(Screen.width, Screen.height);
 		worldPos = Camera.main.ScreenToWorldPoint(mousePos);
-		float x = worldPos.x;
 		Vector3 localPosition = transform.localPosition;
-		float num = (localPosition.x = x);
-		Vector3 vector = (transform.localPosition = localPosition);
-		float y = worldPos.y;
-		localPosition = transform.localPosition;
-		float num2 = (localPosition.y = y);
-		Vector3 vector2 = (transform.localPosition = localPosition);
+		localPosition.x = worldPos.x;
+		localPosition.y = worldPos.y;
+		transform.localPosition = localPosition;
 	}
 
 	public virtual void Main()

@@ -21,25 +21,15 @@ public class Wave : MonoBehaviour
 	public virtual void Update ()
 	{
 		// Width and height ease toward 5 at rate scaleSize, while z keeps its scale.
-		float f1 = Mathf.Lerp(transform.localScale.x, 5f, scaleSize * Time.deltaTime);
-		Vector3 v1 = transform.localScale;
-		float f2;
-		v1.x = f2 = f1;
-		Vector3 v2;
-		transform.localScale = v2 = v1;
-		f1 = Mathf.Lerp(transform.localScale.y, 5f, scaleSize * Time.deltaTime);
-		v1 = transform.localScale;
-		float f3;
-		v1.y = f3 = f1;
-		Vector3 v3;
-		transform.localScale = v3 = v1;
+		Vector3 scale = transform.localScale;
+		scale.x = Mathf.Lerp(transform.localScale.x, 5f, scaleSize * Time.deltaTime);
+		transform.localScale = scale;
+		scale.y = Mathf.Lerp(transform.localScale.y, 5f, scaleSize * Time.deltaTime);
+		transform.localScale = scale;
 		// With speedFader at 0 the alpha never drops and the wave is never destroyed.
-		float f4 = transform.renderer.material.color.a - speedFader * Time.deltaTime;
-		Color c1 = transform.renderer.material.color;
-		float f5;
-		c1.a = f5 = f4;
-		Color c2;
-		transform.renderer.material.color = c2 = c1;
+		Color color = transform.renderer.material.color;
+		color.a = transform.renderer.material.color.a - speedFader * Time.deltaTime;
+		transform.renderer.material.color = color;
 		// Starting fully opaque with speedFader 0.5, the wave lasts about 2 s.
 		if (transform.renderer.material.color.a < 0.01f) Destroy(gameObject);
 	}

@@ -36,23 +36,16 @@ public class pinkScaler : MonoBehaviour
 	
 	public virtual void @out ()
 	{
-		float f1 = Mathf.Clamp(transform.localScale.y, 0, outLenth);
-		Vector3 v1 = transform.localScale;
-		float f2;
-		v1.y = f2 = f1;
-		Vector3 v2;
-		v1 = transform.localScale = v2 = v1;
+		Vector3 scale = transform.localScale;
+		scale.y = Mathf.Clamp(transform.localScale.y, 0, outLenth);
+		transform.localScale = scale;
 		// Lerp only approaches its target, so the 0.01 tolerance ends the growth and starts the
 		// hold timer.
 		if (transform.localScale.y < outLenth - 0.01f)
 		{
 			// At speed 1 and 60 fps, about 1/60 of the remaining gap closes per frame.
-			f1 = Mathf.Lerp(transform.localScale.y, outLenth, speed * Time.deltaTime);
-			v1 = transform.localScale;
-			float f3;
-			v1.y = f3 = f1;
-			Vector3 v3;
-			v1 = transform.localScale = v3 = v1;
+			scale.y = Mathf.Lerp(transform.localScale.y, outLenth, speed * Time.deltaTime);
+			transform.localScale = scale;
 		}
 		else
 		{
@@ -67,21 +60,14 @@ public class pinkScaler : MonoBehaviour
 
 	public virtual void inTo ()
 	{
-		float f1 = Mathf.Clamp(transform.localScale.y, 0, outLenth);
-		Vector3 v1 = transform.localScale;
-		float f2;
-		v1.y = f2 = f1;
-		Vector3 v2;
-		v1 = transform.localScale = v2 = v1;
+		Vector3 scale = transform.localScale;
+		scale.y = Mathf.Clamp(transform.localScale.y, 0, outLenth);
+		transform.localScale = scale;
 		// The same 0.01 tolerance ends shrinking, since Lerp never reaches exactly 0.
 		if (!(transform.localScale.y <= 0.01f))
 		{
-			f1 = Mathf.Lerp(transform.localScale.y, 0, speed * Time.deltaTime);
-			v1 = transform.localScale;
-			float f3;
-			v1.y = f3 = f1;
-			Vector3 v3;
-			transform.localScale = v3 = v1;
+			scale.y = Mathf.Lerp(transform.localScale.y, 0, speed * Time.deltaTime);
+			transform.localScale = scale;
 		}
 		else
 		{

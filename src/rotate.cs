@@ -18,7 +18,6 @@ public class rotate : MonoBehaviour
 				vector = new Vector3(0f - Input.acceleration.x, Input.acceleration.y, 0f);
 				transform.up = -vector.normalized;
 			}
-			float z;
 			Vector3 eulerAngles;
 			// Modes 1 and 2 pick a quadrant from the signs of x and y, compared against 0.001
 			// rather than zero.
@@ -31,20 +30,18 @@ public class rotate : MonoBehaviour
 					if (Input.acceleration.y < 0.001f)
 					{
 						// Gives 0 to -90 degrees; y of -0.5 gives -45.
-						z = Mathf.Abs(Input.acceleration.y) * -90;
 						eulerAngles = transform.eulerAngles;
-						float num = (eulerAngles.z = z);
-						Vector3 vector2 = (transform.eulerAngles = eulerAngles);
+						eulerAngles.z = Mathf.Abs(Input.acceleration.y) * -90;
+						transform.eulerAngles = eulerAngles;
 					}
 				}
 				if (Input.acceleration.x < 0.001f)
 				{
 					if (Input.acceleration.y > 0.001f)
 					{
-						float num2 = Input.acceleration.y * 90;
-						Vector3 vector3 = transform.eulerAngles;
-						float num3 = (vector3.z = num2);
-						Vector3 vector4 = (transform.eulerAngles = vector3);
+						eulerAngles = transform.eulerAngles;
+						eulerAngles.z = Input.acceleration.y * 90;
+						transform.eulerAngles = eulerAngles;
 					}
 				}
 				if (Input.acceleration.x > 0.001f)
@@ -52,10 +49,9 @@ public class rotate : MonoBehaviour
 					if (Input.acceleration.y < 0.001f)
 					{
 						// y of -0.5 gives -(0.75 * 180) = -135; y of 0 gives -180.
-						float num4 = Mathf.Abs((Input.acceleration.y * 0.5f + 1f) * -180) * -1;
-						Vector3 vector5 = transform.eulerAngles;
-						float num5 = (vector5.z = num4);
-						Vector3 vector6 = (transform.eulerAngles = vector5);
+						eulerAngles = transform.eulerAngles;
+						eulerAngles.z = Mathf.Abs((Input.acceleration.y * 0.5f + 1f) * -180) * -1;
+						transform.eulerAngles = eulerAngles;
 					}
 				}
 				if (Input.acceleration.x > 0.001f)
@@ -63,10 +59,9 @@ public class rotate : MonoBehaviour
 					if (Input.acceleration.y > 0.001f)
 					{
 						// y of 0.5 gives 1.25 * -180 = -225, which Unity stores as 135.
-						float num6 = (Input.acceleration.y * 0.5f + 1f) * -180;
-						Vector3 vector7 = transform.eulerAngles;
-						float num7 = (vector7.z = num6);
-						Vector3 vector8 = (transform.eulerAngles = vector7);
+						eulerAngles = transform.eulerAngles;
+						eulerAngles.z = (Input.acceleration.y * 0.5f + 1f) * -180;
+						transform.eulerAngles = eulerAngles;
 					}
 				}
 			}
@@ -77,40 +72,36 @@ public class rotate : MonoBehaviour
 				{
 					if (Input.acceleration.x < 0.001f)
 					{
-						float num8 = Mathf.Abs(Input.acceleration.x) * -90;
-						Vector3 vector9 = transform.eulerAngles;
-						float num9 = (vector9.z = num8);
-						Vector3 vector10 = (transform.eulerAngles = vector9);
+						eulerAngles = transform.eulerAngles;
+						eulerAngles.z = Mathf.Abs(Input.acceleration.x) * -90;
+						transform.eulerAngles = eulerAngles;
 					}
 				}
 				if (Input.acceleration.y < 0.001f)
 				{
 					if (Input.acceleration.x > 0.001f)
 					{
-						float num10 = Input.acceleration.x * 90;
-						Vector3 vector11 = transform.eulerAngles;
-						float num11 = (vector11.z = num10);
-						Vector3 vector12 = (transform.eulerAngles = vector11);
+						eulerAngles = transform.eulerAngles;
+						eulerAngles.z = Input.acceleration.x * 90;
+						transform.eulerAngles = eulerAngles;
 					}
 				}
 				if (Input.acceleration.y > 0.001f)
 				{
 					if (Input.acceleration.x < 0.001f)
 					{
-						float num12 = Mathf.Abs((Input.acceleration.x * 0.5f + 1f) * -180) * -1;
-						Vector3 vector13 = transform.eulerAngles;
-						float num13 = (vector13.z = num12);
-						Vector3 vector14 = (transform.eulerAngles = vector13);
+						eulerAngles = transform.eulerAngles;
+						eulerAngles.z = Mathf.Abs((Input.acceleration.x * 0.5f + 1f) * -180) * -1;
+						transform.eulerAngles = eulerAngles;
 					}
 				}
 				if (Input.acceleration.y > 0.001f)
 				{
 					if (Input.acceleration.x > 0.001f)
 					{
-						float num14 = (Input.acceleration.x * 0.5f + 1f) * -180;
-						Vector3 vector15 = transform.eulerAngles;
-						float num15 = (vector15.z = num14);
-						Vector3 vector16 = (transform.eulerAngles = vector15);
+						eulerAngles = transform.eulerAngles;
+						eulerAngles.z = (Input.acceleration.x * 0.5f + 1f) * -180;
+						transform.eulerAngles = eulerAngles;
 					}
 				}
 			}
@@ -120,26 +111,23 @@ public class rotate : MonoBehaviour
 			{
 				if (Input.acceleration.y < 0.001f)
 				{
-					float num16 = Input.acceleration.x * 90;
-					Vector3 vector17 = transform.eulerAngles;
-					float num17 = (vector17.z = num16);
-					Vector3 vector18 = (transform.eulerAngles = vector17);
+					eulerAngles = transform.eulerAngles;
+					eulerAngles.z = Input.acceleration.x * 90;
+					transform.eulerAngles = eulerAngles;
 				}
 				else if (Input.acceleration.x < 0f)
 				{
 					// y of 0.5 with x negative gives -45 - 90 = -135.
-					float num18 = Input.acceleration.y * 90 * -1 + -90;
-					Vector3 vector19 = transform.eulerAngles;
-					float num19 = (vector19.z = num18);
-					Vector3 vector20 = (transform.eulerAngles = vector19);
+					eulerAngles = transform.eulerAngles;
+					eulerAngles.z = Input.acceleration.y * 90 * -1 + -90;
+					transform.eulerAngles = eulerAngles;
 				}
 				else
 				{
 					// y of 0.5 with x not negative gives 45 + 90 = 135.
-					float num20 = Input.acceleration.y * 90 * 1 + 90;
-					Vector3 vector21 = transform.eulerAngles;
-					float num21 = (vector21.z = num20);
-					Vector3 vector22 = (transform.eulerAngles = vector21);
+					eulerAngles = transform.eulerAngles;
+					eulerAngles.z = Input.acceleration.y * 90 * 1 + 90;
+					transform.eulerAngles = eulerAngles;
 				}
 			}
 			// Mode 4 is mode 3 with x and y swapped; x of 0.5 with y negative gives -135.
@@ -147,24 +135,21 @@ public class rotate : MonoBehaviour
 			{
 				if (Input.acceleration.x < 0.001f)
 				{
-					float num22 = Input.acceleration.y * 90;
-					Vector3 vector23 = transform.eulerAngles;
-					float num23 = (vector23.z = num22);
-					Vector3 vector24 = (transform.eulerAngles = vector23);
+					eulerAngles = transform.eulerAngles;
+					eulerAngles.z = Input.acceleration.y * 90;
+					transform.eulerAngles = eulerAngles;
 				}
 				else if (Input.acceleration.y < 0f)
 				{
-					float num24 = Input.acceleration.x * 90 * -1 + -90;
-					Vector3 vector25 = transform.eulerAngles;
-					float num25 = (vector25.z = num24);
-					Vector3 vector26 = (transform.eulerAngles = vector25);
+					eulerAngles = transform.eulerAngles;
+					eulerAngles.z = Input.acceleration.x * 90 * -1 + -90;
+					transform.eulerAngles = eulerAngles;
 				}
 				else
 				{
-					float num26 = Input.acceleration.x * 90 * 1 + 90;
-					Vector3 vector27 = transform.eulerAngles;
-					float num27 = (vector27.z = num26);
-					Vector3 vector28 = (transform.eulerAngles = vector27);
+					eulerAngles = transform.eulerAngles;
+					eulerAngles.z = Input.acceleration.x * 90 * 1 + 90;
+					transform.eulerAngles = eulerAngles;
 				}
 			}
 		}
