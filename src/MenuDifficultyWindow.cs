@@ -33,17 +33,17 @@ public class MenuDifficultyWindow : MonoBehaviour
 		{
 			// While enaFather is true the black overlay fades out at 0.5 alpha per second; once
 			// leaving, it fades in six times faster to cover the scene change.
-			float l4 = Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f * Time.deltaTime, 0, 1);
-			Color vr = blackBox.renderer.material.color;
-			vr.a = l4;
-			blackBox.renderer.material.color = vr;
+			float alpha = Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f * Time.deltaTime, 0, 1);
+			Color color = blackBox.renderer.material.color;
+			color.a = alpha;
+			blackBox.renderer.material.color = color;
 		}
 		else
 		{
-			float l4 = blackBox.renderer.material.color.a + 3 * Time.deltaTime;
-			Color vr = blackBox.renderer.material.color;
-			vr.a = l4;
-			blackBox.renderer.material.color = vr;
+			float alpha = blackBox.renderer.material.color.a + 3 * Time.deltaTime;
+			Color color = blackBox.renderer.material.color;
+			color.a = alpha;
+			blackBox.renderer.material.color = color;
 		}
 
 		// Mouse input runs only while enaTouch is false and no exit has started; clearing

@@ -43,17 +43,17 @@ public class MenuGameInfoWindow : MonoBehaviour
 	{
 		if(enaFather)
 		{
-			float l4 = Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f * Time.deltaTime, 0, 1);
-			Color vr = blackBox.renderer.material.color;
-			vr.a = l4;
-			blackBox.renderer.material.color = vr;
+			float alpha = Mathf.Clamp(blackBox.renderer.material.color.a - 0.5f * Time.deltaTime, 0, 1);
+			Color color = blackBox.renderer.material.color;
+			color.a = alpha;
+			blackBox.renderer.material.color = color;
 		}
 		else
 		{
-			float l4 = blackBox.renderer.material.color.a + 3 * Time.deltaTime;
-			Color vr = blackBox.renderer.material.color;
-			vr.a = l4;
-			blackBox.renderer.material.color = vr;
+			float alpha = blackBox.renderer.material.color.a + 3 * Time.deltaTime;
+			Color color = blackBox.renderer.material.color;
+			color.a = alpha;
+			blackBox.renderer.material.color = color;
 		}
 
 		if(enaDisble && !enaTouch)

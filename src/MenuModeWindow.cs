@@ -34,9 +34,9 @@ public class MenuModeWindow : MonoBehaviour {
 			// Sums 100 saved stage scores, stages 1..10 by levels 1..10; keys never saved read as
 			// 0.
 			tatalScoreStage=0;
-		for(int v=1;v<11;v++){
-		for(int l=1;l<11;l++)
-			tatalScoreStage+=PlayerPrefs.GetInt("ScoreStage"+v+"level"+l);
+		for(int stage=1;stage<11;stage++){
+		for(int level=1;level<11;level++)
+			tatalScoreStage+=PlayerPrefs.GetInt("ScoreStage"+stage+"level"+level);
 		}
 
 		// The stored mode is zero based, so mode 0 is shown as "1".

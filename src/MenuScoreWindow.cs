@@ -171,15 +171,15 @@ public class MenuScoreWindow : MonoBehaviour {
 			conecteText.text="There is a problem in your network";			
 		}
 		else {
-			// if there is no error get all text in string ghsh
-			string ghsh=hs_get.text.ToString();
+			// if there is no error get all text in string scoresText
+			string scoresText=hs_get.text.ToString();
 
 			// this factor participates in spliting text got from database
 			char[] delims = "+".ToCharArray();
 
 
 			// Spliting all section of text and puting in values string
-			values = ghsh.Split(delims);
+			values = scoresText.Split(delims);
 			
 			// after get scores boleans are true
 			enafor=true;

@@ -49,9 +49,9 @@ public class MenuSubmitWindow : MonoBehaviour {
 		
 		//Score
 		 tatalScoreStage = 0;
-		for(int checkLevel = 1; checkLevel < 11; checkLevel++){
-			for(int db = 1; db < 11; db++){
-				tatalScoreStage += PlayerPrefs.GetInt("ScoreStage"+checkLevel+"level"+db);
+		for(int stage = 1; stage < 11; stage++){
+			for(int level = 1; level < 11; level++){
+				tatalScoreStage += PlayerPrefs.GetInt("ScoreStage"+stage+"level"+level);
 			}
 		}
 		totalScore.text = tatalScoreStage.ToString();

@@ -196,11 +196,11 @@ public class MenuTop150Window : MonoBehaviour
         }
         else
         {
-            string ghsh = hs_get.text.ToString();
+            string scoresText = hs_get.text.ToString();
             char[] delims = "+".ToCharArray();
             // The reply is split on '+'. values[0] is never shown; the first name is at index 1,
             // and names and scores then alternate.
-            values = ghsh.Split(delims);
+            values = scoresText.Split(delims);
             enafor = true;
             enaDisble = true;
             SetScore();

@@ -54,8 +54,8 @@ public class SwepAudioBackGraund : MonoBehaviour
 		}
 		void Awake(){
 				// 444 marks a missing key, so a first run gets volume 0.3 and a knob at x 1.8.
-				float ee =  PlayerPrefs.GetFloat("backgraunmusic", 444);
-				if(ee == 444)
+				float savedVolume =  PlayerPrefs.GetFloat("backgraunmusic", 444);
+				if(savedVolume == 444)
 						PlayerPrefs.SetFloat("backgraunmusic", 0.3f); 
 				Vector3 localPosition = swepOBJ.localPosition;
 				localPosition.x = PlayerPrefs.GetFloat("backgraunmusic") * 6;
